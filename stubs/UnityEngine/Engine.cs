@@ -37,7 +37,7 @@ namespace UnityEngine
             scene = name;
             Console.WriteLine("Scene loaded: " + name);
             scenes[name]();
-            foreach (GameObject o in objects.ToList()) if (o.activeInHierarchy) Wake(o);
+            foreach (GameObject root in objects.Where(o => o.transform.parent == null).ToList()) Wake(root);
         }
 
         /// <summary>
@@ -53,8 +53,7 @@ namespace UnityEngine
             foreach (MonoBehaviour script in scripts.Where(s => !s.started))
             {
                 if (!script.gameObject.activeInHierarchy) continue;
-                if (!script.awake) Call(script, "Awake");
-                script.awake = script.started = true;
+                script.started = true;
                 if (Call(script, "Start") is IEnumerator routine) script.StartCoroutine(routine);
             }
             if (clicked != null && clicked.activeInHierarchy)
