@@ -219,7 +219,7 @@ public class Spinner : MonoBehaviour
 		{
 			// The reply is read as a fraction, so 0.423 becomes 43. float.Parse throws on a
 			// non-numeric reply.
-			float perc = float.Parse(www.text);
+			float perc = float.Parse(www.text, System.Globalization.CultureInfo.InvariantCulture);
 			Globals.bestpercentage = Mathf.CeilToInt(perc*100);
 		}
 		else

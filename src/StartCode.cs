@@ -20,7 +20,7 @@ public class StartCode : MonoBehaviour
 		yield return www;
 		if (www.error == null)
 		{
-			float perc = float.Parse(www.text);
+			float perc = float.Parse(www.text, System.Globalization.CultureInfo.InvariantCulture);
 			Globals.bestpercentage = Mathf.CeilToInt(perc*100);
 		}
 		else

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -24,6 +25,30 @@ public class ScoreServerTests : GameTest
     }
 
     [Fact]
+    public void J2_J13_TheServersDotDecimalShareIsReadAlikeOnADecimalCommaDevice()
+    {
+        CultureInfo commaDecimals = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        commaDecimals.NumberFormat.NumberDecimalSeparator = ",";
+        commaDecimals.NumberFormat.NumberGroupSeparator = ".";
+        CultureInfo.CurrentCulture = commaDecimals;
+        try
+        {
+            StartScoreServer(1, 8);
+            PlayerPrefs.SetInt("bestscore", 5);
+            Engine.Load("Splash");
+            FramesUntil(() => Globals.bestpercentage != 0, 200);
+            Assert.Equal(50, Globals.bestpercentage);
+
+            Engine.Load("Game");
+            Globals.bestscore = 3;
+            Miss();
+            FramesUntil(() => Globals.bestpercentage != 50, 200);
+            Assert.Equal(34, Globals.bestpercentage);
+        }
+        finally { CultureInfo.CurrentCulture = CultureInfo.InvariantCulture; }
+    }
+
+    [Fact]
     public void J13_AGameOverSubmitsTheBestAndShowsTheShareTheServerReturns()
     {
         List<int> bests = StartScoreServer(1, 2, 8);
@@ -32,7 +57,6 @@ public class ScoreServerTests : GameTest
         Miss();
         Application.targetFrameRate = 60;
         FramesUntil(() => Globals.bestpercentage != 0, 200);
-        if (Globals.bestpercentage != 50) Assert.Equal("", string.Join(",", bests)+output+Globals.bestpercentage);
         Assert.Equal(50, Globals.bestpercentage);
         Assert.Contains(3, bests);
         Engine.Frame();

@@ -144,7 +144,7 @@ namespace UnityEngine
     /// <summary>Keeps whole numbers by key in a file of key=value lines, so they last between runs.</summary>
     public static class PlayerPrefs
     {
-        public static string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "UnityStandIn", "PlayerPrefs.txt");
+        public static string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), "UnityStandIn", "PlayerPrefs.txt");
 
         public static int GetInt(string key) => Read().TryGetValue(key, out int value) ? value : 0;
 
