@@ -12,7 +12,7 @@ public class TitleCode : MonoBehaviour
 
 	public void Start()
 	{
-		titles[(Globals.skin)].SetActive(true);
+		titles[Globals.skin].SetActive(true);
 		currenttitle = Globals.skin;
 	}
 
@@ -28,12 +28,10 @@ public class TitleCode : MonoBehaviour
 				// end slightly below zero before the clamp.
 				i -= 0.2f;
 
-				var ngoblast = 0;
 				var texts = titles[currenttitle].GetComponentsInChildren(typeof(DynamicText));
-				var cachengoblast = texts.Length;
-				for (; ngoblast < cachengoblast; ngoblast++)
+				for (int t = 0; t < texts.Length; t++)
 				{
-					((DynamicText)texts[ngoblast]).color.a = i;
+					((DynamicText)texts[t]).color.a = i;
 				}
 			}
 			else
@@ -41,17 +39,17 @@ public class TitleCode : MonoBehaviour
 				// Clamped so the incoming title starts fully transparent at x = -1.
 				i = 0;
 
-				titles[(currenttitle)].SetActive(false);
+				titles[currenttitle].SetActive(false);
 				currenttitle = Globals.skin;
-				titles[(currenttitle)].SetActive(true);
+				titles[currenttitle].SetActive(true);
 			}
 
 
 
-			var cachetransform = titles[currenttitle].transform.position;
+			var pos = titles[currenttitle].transform.position;
 			// Outgoing title slides from x = 0 to x = -1 as alpha drops.
-			cachetransform.x = i - 1;
-			titles[currenttitle].transform.position = cachetransform;
+			pos.x = i - 1;
+			titles[currenttitle].transform.position = pos;
 		}
 		else
 		{
@@ -59,20 +57,18 @@ public class TitleCode : MonoBehaviour
 			{
 				i += 0.2f;
 
-				var ngoblast2 = 0;
-				var texts2 = titles[currenttitle].GetComponentsInChildren(typeof(DynamicText));
-				var cachengoblast2 = texts2.Length;
-				for (; ngoblast2 < cachengoblast2; ngoblast2++)
+				var texts = titles[currenttitle].GetComponentsInChildren(typeof(DynamicText));
+				for (int t = 0; t < texts.Length; t++)
 				{
-					((DynamicText)texts2[ngoblast2]).color.a = i;
+					((DynamicText)texts[t]).color.a = i;
 				}
 			}
 			else i = 1;
 
-			var cachetransform2 = titles[currenttitle].transform.position;
+			var pos = titles[currenttitle].transform.position;
 			// Incoming title settles at x = 0 once i reaches 1.
-			cachetransform2.x = 1 - i;
-			titles[currenttitle].transform.position = cachetransform2;
+			pos.x = 1 - i;
+			titles[currenttitle].transform.position = pos;
 		}
 
 	}
@@ -124,11 +120,11 @@ public class Wiggle : MonoBehaviour
 		i += speed;
 
 
-		var cachetransform = transform.localEulerAngles;
+		var angles = transform.localEulerAngles;
 		// Rocks between -amount and +amount degrees; speed is radians per frame, so frame-rate
 		// dependent.
-		cachetransform.z = amount * Mathf.Sin(i);
-		transform.localEulerAngles = cachetransform;
+		angles.z = amount * Mathf.Sin(i);
+		transform.localEulerAngles = angles;
 	}
 	public Wiggle()
 	{
