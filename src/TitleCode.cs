@@ -72,9 +72,6 @@ public class TitleCode : MonoBehaviour
 		}
 
 	}
-	public TitleCode()
-	{
-	}
 
 }
 [Serializable]
@@ -85,13 +82,10 @@ public class WebButtonsCode : MonoBehaviour
 
 	public void Start()
 	{
-		UnityEngine.Object.Destroy(gameObject);
+		Destroy(gameObject);
 	}
 
 	public void Update()
-	{
-	}
-	public WebButtonsCode()
 	{
 	}
 
@@ -125,9 +119,6 @@ public class Wiggle : MonoBehaviour
 		// dependent.
 		angles.z = amount * Mathf.Sin(i);
 		transform.localEulerAngles = angles;
-	}
-	public Wiggle()
-	{
 	}
 
 }
