@@ -118,23 +118,23 @@ public class MenuArrowCode : MonoBehaviour
 	
 	public void ShowCorrectImage()
 	{
-		foreach (GameObject ua in arrows)
+		foreach (GameObject arrow in arrows)
 		{
-			ua.SetActive(false);
+			arrow.SetActive(false);
 		}
 		// Globals.skin must be a valid index into arrows.
 		arrows[Globals.skin].SetActive(true);
 	}
 	
 	// when called with a target angle and scene, the arrow will point towards it
-	public void ShootAtAngleToScene (int x, string scenename)
+	public void ShootAtAngleToScene (int angle, string scenename)
 	{
 		// make sure the scene gets loaded
 		targetscene = scenename;
 	
 		// work out the distance between the target angle and current angle
-		if (x >= transform.localEulerAngles.z) distance = x-transform.localEulerAngles.z;
-		else distance = x+360-transform.localEulerAngles.z;	
+		if (angle >= transform.localEulerAngles.z) distance = angle-transform.localEulerAngles.z;
+		else distance = angle+360-transform.localEulerAngles.z;	
 		
 		// time to turn becomes relative to the distance being turned
 		if (distance <= 180) amount = 10; else amount = 20;

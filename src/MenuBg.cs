@@ -50,17 +50,17 @@ public class MenuBg : MonoBehaviour
 		currentla += (tarlawnalpha - currentla)/8;
 		currentta += (tartilealpha - currentta)/8;
 
-		foreach (SpriteRenderer ua in lawn.GetComponentsInChildren<SpriteRenderer>())
+		foreach (SpriteRenderer lawnsprite in lawn.GetComponentsInChildren<SpriteRenderer>())
 		{
-			Color ca = ua.color;
-			ca.a = currentla;
-			ua.color = ca;
+			Color lawncolor = lawnsprite.color;
+			lawncolor.a = currentla;
+			lawnsprite.color = lawncolor;
 		}
-		foreach (SpriteRenderer ub in tiles.GetComponentsInChildren<SpriteRenderer>())
+		foreach (SpriteRenderer tilesprite in tiles.GetComponentsInChildren<SpriteRenderer>())
 		{
-			Color cb = ub.color;
-			cb.a = currentta;
-			ub.color = cb;
+			Color tilecolor = tilesprite.color;
+			tilecolor.a = currentta;
+			tilesprite.color = tilecolor;
 		}
 	}
 }

@@ -28,9 +28,9 @@ public class MenuCode : MonoBehaviour
 				
 				// Bounce(1)=1 gives y=0, which is on screen. Bounce(0)=0 gives y=-14, which is off
 				// screen.
-				float b = -14+14*Bounce(i);
+				float y = -14+14*Bounce(i);
 				Vector3 vec3 = mainmenu.transform.localPosition;
-				vec3.y = b;
+				vec3.y = y;
 				mainmenu.transform.localPosition = vec3;
 			}
 			else
@@ -45,9 +45,9 @@ public class MenuCode : MonoBehaviour
 			{					
 				i += 0.025f;
 				
-				float a = -14+14*Bounce(i);
+				float y = -14+14*Bounce(i);
 				Vector3 vec3 = skinsmenu.transform.localPosition;
-				vec3.y = a;
+				vec3.y = y;
 				skinsmenu.transform.localPosition = vec3;
 			}
 			else
@@ -62,9 +62,9 @@ public class MenuCode : MonoBehaviour
 			{					
 				i -= 0.025f;
 				
-				float d = -14+14*Bounce(i);
+				float y = -14+14*Bounce(i);
 				Vector3 vec3 = skinsmenu.transform.localPosition;
-				vec3.y = d;
+				vec3.y = y;
 				skinsmenu.transform.localPosition = vec3;
 			}
 			else
@@ -79,9 +79,9 @@ public class MenuCode : MonoBehaviour
 			{					
 				i += 0.025f;
 				
-				float c = -14+14*Bounce(i);
+				float y = -14+14*Bounce(i);
 				Vector3 vec3 = mainmenu.transform.localPosition;
-				vec3.y = c;
+				vec3.y = y;
 				mainmenu.transform.localPosition = vec3;
 			}
 			else

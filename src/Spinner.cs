@@ -170,15 +170,15 @@ public class Spinner : MonoBehaviour
 				
 				// The arrow loses a quarter of its scale each frame, leaving about 0.75^20 after
 				// 20 frames.
-				float ax = arrow.transform.localScale.x + (-arrow.transform.localScale.x/4);
-				Vector3 vec31 = arrow.transform.localScale;
-				vec31.x = ax;
-				arrow.transform.localScale = vec31;
+				float x = arrow.transform.localScale.x + (-arrow.transform.localScale.x/4);
+				Vector3 scalex = arrow.transform.localScale;
+				scalex.x = x;
+				arrow.transform.localScale = scalex;
 				
-				float b = arrow.transform.localScale.y + (-arrow.transform.localScale.y/4);
-				Vector3 vec32 = arrow.transform.localScale;
-				vec32.y = b;
-				arrow.transform.localScale = vec32;
+				float y = arrow.transform.localScale.y + (-arrow.transform.localScale.y/4);
+				Vector3 scaley = arrow.transform.localScale;
+				scaley.y = y;
+				arrow.transform.localScale = scaley;
 			}
 			
 			else if (j < 0.05f)

@@ -23,23 +23,23 @@ public class TilesCode : MonoBehaviour
 		
 		if (cam.transform.position.y < transform.position.y-2.1f)
 		{
-			Vector3 vec32 = transform.position;
-			vec32.y = transform.position.y-4.2f;
-			transform.position = vec32;
+			Vector3 vec3 = transform.position;
+			vec3.y = transform.position.y-4.2f;
+			transform.position = vec3;
 		}
 		
 		if (cam.transform.position.x > transform.position.x+2.1f)
 		{
-			Vector3 vec33 = transform.position;
-			vec33.x = transform.position.x+4.2f;
-			transform.position = vec33;
+			Vector3 vec3 = transform.position;
+			vec3.x = transform.position.x+4.2f;
+			transform.position = vec3;
 		}
 
 		if (cam.transform.position.x < transform.position.x-2.1f)
 		{
-			Vector3 vec34 = transform.position;
-			vec34.x = transform.position.x-4.2f;
-			transform.position = vec34;
+			Vector3 vec3 = transform.position;
+			vec3.x = transform.position.x-4.2f;
+			transform.position = vec3;
 		}
 	}
 }
