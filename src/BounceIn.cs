@@ -41,11 +41,11 @@ public class BounceIn : MonoBehaviour
             {
                 i++;
                 if (movtype == movetype.bounceOut)
-                    MoveUsingFunction(realbounceout((float)i / (float)time, deviation));
+                    MoveUsingFunction(realbounceout(i / time, deviation));
                 else if (movtype == movetype.easeOut)
-                    MoveUsingFunction(realeaseout((float)i / (float)time, deviation));
+                    MoveUsingFunction(realeaseout(i / time, deviation));
                 else if (movtype == movetype.easeIn)
-                    MoveUsingFunction(realeasein((float)i / (float)time, deviation));
+                    MoveUsingFunction(realeasein(i / time, deviation));
             }
         }
         else

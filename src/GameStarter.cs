@@ -60,7 +60,7 @@ public class GameStarter : MonoBehaviour
                     }
                     else
                     {
-                        sr.color = new Color32(0, 0, 0, (byte)0);
+                        sr.color = new Color32(0, 0, 0, 0);
                         Destroy(gameObject);
                     }
                 }
