@@ -10,7 +10,7 @@ public class CurveTests
     [InlineData(3.5f / 6, 0, 0.5f, 1)]
     [InlineData(4.5f / 6, 0.5f, 0, 1)]
     [InlineData(5.5f / 6, 1, 0, 0.5f)]
-    public void J18_EachSixthOfTheHueCircleMixesItsTwoChannels(float hue, float r, float g, float b)
+    public void EachSixthOfTheHueCircleMixesItsTwoChannels(float hue, float r, float g, float b)
     {
         Color colour = ColorChange.HSVToRGB(hue, 1, 1);
         Assert.Equal(r, colour.r, 4);
@@ -19,14 +19,14 @@ public class CurveTests
     }
 
     [Fact]
-    public void J18_NoSaturationIsGrey()
+    public void NoSaturationIsGrey()
     {
         Color colour = ColorChange.HSVToRGB(0.3f, 0, 0.7f);
         Assert.Equal((0.7f, 0.7f, 0.7f), (colour.r, colour.g, colour.b));
     }
 
     [Fact]
-    public void J17_FlyInAndBounceInCurvesRunFromZeroToOne()
+    public void FlyInAndBounceInCurvesRunFromZeroToOne()
     {
         GameObject owner = new GameObject("curves");
         FlyIn flyIn = owner.AddComponent<FlyIn>();

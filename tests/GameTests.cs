@@ -4,7 +4,7 @@ using Xunit;
 public class GameTests : GameTest
 {
     [Fact]
-    public void J11_TheArrowSpinsThenLaunchesAlongItsFacingFasterEachFrameWithThrust()
+    public void TheArrowSpinsThenLaunchesAlongItsFacingFasterEachFrameWithThrust()
     {
         Globals.skin = 3;
         Engine.Load("Game");
@@ -37,7 +37,7 @@ public class GameTests : GameTest
     }
 
     [Fact]
-    public void J12_AHitSticksShrinksTheSpinnerScoresAndPlacesTheNextFurtherAway()
+    public void AHitSticksShrinksTheSpinnerScoresAndPlacesTheNextFurtherAway()
     {
         Globals.skin = 0;
         Engine.Load("Game");
@@ -63,7 +63,7 @@ public class GameTests : GameTest
     }
 
     [Fact]
-    public void J13_AMissEndsTheRunWithTheGameOverPanelAndSavesTheBest()
+    public void AMissEndsTheRunWithTheGameOverPanelAndSavesTheBest()
     {
         Engine.Load("Game");
         Miss();
@@ -104,7 +104,7 @@ public class GameTests : GameTest
     }
 
     [Fact]
-    public void J14_TheCameraFollowsTheMidpointAndZoomsToKeepBoth()
+    public void TheCameraFollowsTheMidpointAndZoomsToKeepBoth()
     {
         Engine.Load("Game");
         Frames(200);
@@ -136,7 +136,7 @@ public class GameTests : GameTest
     }
 
     [Fact]
-    public void J15_TheGameWearsTheChosenSkin()
+    public void TheGameWearsTheChosenSkin()
     {
         Globals.skin = 3;
         Engine.Load("Game");
@@ -158,7 +158,7 @@ public class GameTests : GameTest
     [InlineData(1)]
     [InlineData(2)]
     [InlineData(3)]
-    public void J16_TheBackdropWrapsAroundTheCamera(int skin)
+    public void TheBackdropWrapsAroundTheCamera(int skin)
     {
         Globals.skin = skin;
         Engine.Load("Game");

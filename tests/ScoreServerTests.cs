@@ -7,7 +7,7 @@ using Xunit;
 public class ScoreServerTests : GameTest
 {
     [Fact]
-    public void J2_StartUpLoadsTheBestAsksTheServerAndKeepsTheMusic()
+    public void StartUpLoadsTheBestAsksTheServerAndKeepsTheMusic()
     {
         List<int> bests = StartScoreServer(1, 2, 8);
         PlayerPrefs.SetInt("bestscore", 5);
@@ -25,7 +25,7 @@ public class ScoreServerTests : GameTest
     }
 
     [Fact]
-    public void J2_J13_TheServersDotDecimalShareIsReadAlikeOnADecimalCommaDevice()
+    public void TheServersDotDecimalShareIsReadAlikeOnADecimalCommaDevice()
     {
         CultureInfo commaDecimals = (CultureInfo)CultureInfo.InvariantCulture.Clone();
         commaDecimals.NumberFormat.NumberDecimalSeparator = ",";
@@ -49,7 +49,7 @@ public class ScoreServerTests : GameTest
     }
 
     [Fact]
-    public void J13_AGameOverSubmitsTheBestAndShowsTheShareTheServerReturns()
+    public void AGameOverSubmitsTheBestAndShowsTheShareTheServerReturns()
     {
         List<int> bests = StartScoreServer(1, 2, 8);
         Engine.Load("Game");

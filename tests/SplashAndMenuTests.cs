@@ -5,7 +5,7 @@ using Xunit;
 public class SplashAndMenuTests : GameTest
 {
     [Fact]
-    public void J1_SplashWaitsFadesToBlackLoadsTheMenuFadesOutAndGoes()
+    public void SplashWaitsFadesToBlackLoadsTheMenuFadesOutAndGoes()
     {
         Engine.Load("Splash");
         Application.targetFrameRate = -1;
@@ -23,7 +23,7 @@ public class SplashAndMenuTests : GameTest
     }
 
     [Fact]
-    public void J3_MenuArrowIdlesShowsTheSkinsArrowTurnsFliesOffAndComesBack()
+    public void MenuArrowIdlesShowsTheSkinsArrowTurnsFliesOffAndComesBack()
     {
         ToMenu();
         Transform arrow = Find("menuarrow").transform;
@@ -46,7 +46,7 @@ public class SplashAndMenuTests : GameTest
     }
 
     [Fact]
-    public void J4_PlayShootsAt20DegreesAndLoadsTheGame()
+    public void PlayShootsAt20DegreesAndLoadsTheGame()
     {
         ToMenu();
         Engine.Frame(Find("play"));
@@ -57,7 +57,7 @@ public class SplashAndMenuTests : GameTest
     }
 
     [Fact]
-    public void J5_HighScoresStaysInTheMenuAndShowsTheBestAndTheShare()
+    public void HighScoresStaysInTheMenuAndShowsTheBestAndTheShare()
     {
         ToMenu();
         Globals.bestscore = 7;
@@ -70,7 +70,7 @@ public class SplashAndMenuTests : GameTest
     }
 
     [Fact]
-    public void J6_MoreGamesShootsDownAndOpensTheStudioPageOncePerClick()
+    public void MoreGamesShootsDownAndOpensTheStudioPageOncePerClick()
     {
         ToMenu();
         Engine.Frame(Find("moregames"));
@@ -83,7 +83,7 @@ public class SplashAndMenuTests : GameTest
     }
 
     [Fact]
-    public void J7_SkinsSlidesTheMainMenuOutAndTheSkinsMenuInAndBackSlidesThemBack()
+    public void SkinsSlidesTheMainMenuOutAndTheSkinsMenuInAndBackSlidesThemBack()
     {
         ToMenu();
         Engine.Frame(Find("skins"));
@@ -101,7 +101,7 @@ public class SplashAndMenuTests : GameTest
     }
 
     [Fact]
-    public void J8_AnUnlockedSkinChangesTheColoursLayersTitleAndMarks()
+    public void AnUnlockedSkinChangesTheColoursLayersTitleAndMarks()
     {
         PlayerPrefs.SetInt("bestscore", 15);
         ToMenu();
@@ -134,7 +134,7 @@ public class SplashAndMenuTests : GameTest
     }
 
     [Fact]
-    public void J9_LinksOpenTheirAddressesAndTheGameOverButtonsWork()
+    public void LinksOpenTheirAddressesAndTheGameOverButtonsWork()
     {
         ToMenu();
         Engine.Frame(Find("facebook"));
@@ -152,7 +152,7 @@ public class SplashAndMenuTests : GameTest
     }
 
     [Fact]
-    public void J10_MuteAndWebButtonsRemoveThemselvesWithoutAnError()
+    public void MuteAndWebButtonsRemoveThemselvesWithoutAnError()
     {
         ToMenu();
         Assert.Null(Find("mute"));
@@ -161,7 +161,7 @@ public class SplashAndMenuTests : GameTest
     }
 
     [Fact]
-    public void J17_MotionScriptsMoveTheirObjects()
+    public void MotionScriptsMoveTheirObjects()
     {
         ToMenu();
         Transform play = Find("play").transform, highScores = Find("highscores").transform, sun = Find("sun").transform;
