@@ -42,8 +42,8 @@ public static class Scenes
         Sprite(Make("sun", 6, 6), "sun").gameObject.AddComponent<Spin>().speed = 0.5f;
 
         TitleCode title = Make("title", 0, 0).AddComponent<TitleCode>();
-        title.titles = new GameObject[4];
-        for (int skin = 0; skin < 4; skin++)
+        title.titles = new GameObject[skins.Length];
+        for (int skin = 0; skin < skins.Length; skin++)
         {
             title.titles[skin] = Make("title" + skin, 0, 7, null, false);
             Text(title.titles[skin], skins[skin].ToUpper());
@@ -91,7 +91,7 @@ public static class Scenes
         back.where = 3;
         back.arrow = arrow;
         int[] scoreLimits = { 5, 10, 0, 15 };
-        for (int skin = 0; skin < 4; skin++)
+        for (int skin = 0; skin < skins.Length; skin++)
         {
             ClickToChangeSkin choice = Button<ClickToChangeSkin>("skin" + skin, -4.5f + 3 * skin, 0, skinsMenu);
             choice.skin = skin;
@@ -193,8 +193,8 @@ public static class Scenes
     /// <summary>One inactive child a skin, named prefix and the skin's number, with that skin's sprite.</summary>
     static GameObject[] SkinChildren(GameObject parent, string prefix)
     {
-        GameObject[] children = new GameObject[4];
-        for (int skin = 0; skin < 4; skin++)
+        GameObject[] children = new GameObject[skins.Length];
+        for (int skin = 0; skin < skins.Length; skin++)
             children[skin] = Sprite(Make(prefix + skin, 0, 0, parent.transform, false), skins[skin] + "-" + prefix).gameObject;
         return children;
     }
